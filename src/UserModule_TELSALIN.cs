@@ -192,8 +192,8 @@ private void UPDATEINFO (  SplusExecutionContext __context__ )
     }
     
 /// <summary>
-/// Starts a 2 s delay (200 hundredths) before the next poll is allowed. It is called only when a
-/// serial reply leaves the queue empty.
+/// Starts a 2 s delay (200 hundredths) before the next poll is allowed. It is called when a serial
+/// or web reply leaves the queue empty.
 /// </summary>
 private void FPOLLTIMEOUT (  SplusExecutionContext __context__ )
     { 
@@ -428,9 +428,20 @@ private void FPOLLTIMEOUT (  SplusExecutionContext __context__ )
                     }
                 
                 __context__.SourceCodeLine = 284;
-                // Queued web commands, including generateAccessToken, are always sent as GET on
-                // this path. Only the fast path issues the POST.
-                OBJ . SendGet ( STEMPSEND .ToString() ,  _HEADERS .ToString())  ; 
+                // As on the fast path, generateAccessToken is sent as a POST with an empty body and
+                // every other queued web command as a GET. MCOMMAND still holds the cleared slot.
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( MCOMMAND == "generateAccessToken") )) ) 
+                    { 
+                    __context__.SourceCodeLine = 285;
+                    OBJ . SendPost ( STEMPSEND .ToString() , _HEADERS .ToString() ,  "" )  ; 
+                    } 
+                
+                else 
+                    { 
+                    __context__.SourceCodeLine = 287;
+                    OBJ . SendGet ( STEMPSEND .ToString() ,  _HEADERS .ToString())  ; 
+                    } 
+                
                 } 
             
             } 
@@ -1983,13 +1994,19 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( IREADY == 1 ) )) ) 
             { 
             __context__.SourceCodeLine = 990;
-            // With the sender free, the next queued command goes out. Unlike the serial parser,
-            // this path does not arm the poll delay.
+            // With the sender free, the next queued command goes out. As in the serial parser,
+            // only an empty queue arms the poll delay.
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( INEXTSTORE != INEXTSEND ) )) ) 
                 { 
                 __context__.SourceCodeLine = 992;
                 SENDSTORECOMMAND (  __context__ , SQUEUE [ INEXTSEND ] ) ; 
                 } 
+            
+            else 
+                { 
+                __context__.SourceCodeLine = 996;
+                FPOLLTIMEOUT (  __context__  ) ; 
+                }
             
             }
         
@@ -1999,7 +2016,8 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
     }
     
     /// <summary>
-    /// Runs 30 s after a successful web reset. It requests status and frees the sender.
+    /// Runs 30 s after a successful web reset. It queues status behind the commands raised meanwhile,
+    /// frees the sender and sends what is queued, in order.
     /// </summary>
     public void __SPLS_TMPVAR__WAITLABEL_1___CallbackFn( object stateInfo )
     {
@@ -2011,6 +2029,13 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
             SENDSTORECOMMAND (  __context__ , "status") ; 
             __context__.SourceCodeLine = 823;
             IREADY = (ushort) ( 1 ) ; 
+            __context__.SourceCodeLine = 824;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( INEXTSTORE != INEXTSEND ) )) ) 
+                { 
+                __context__.SourceCodeLine = 826;
+                SENDSTORECOMMAND (  __context__ , SQUEUE [ INEXTSEND ] ) ; 
+                } 
+            
             }
         
         
