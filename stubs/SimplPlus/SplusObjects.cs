@@ -243,11 +243,12 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class DigitalOutput
+    /// <summary>A digital or analog output: each change of value is told to the host.</summary>
+    public class ValueOutput
     {
         readonly SplusObject owner;
         ushort value;
-        public DigitalOutput(uint number, SplusObject owner) { this.owner = owner; }
+        protected ValueOutput(SplusObject owner) { this.owner = owner; }
 
         public ushort Value
         {
@@ -261,22 +262,14 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class AnalogOutput
+    public class DigitalOutput : ValueOutput
     {
-        readonly SplusObject owner;
-        ushort value;
-        public AnalogOutput(uint number, SplusObject owner) { this.owner = owner; }
+        public DigitalOutput(uint number, SplusObject owner) : base(owner) { }
+    }
 
-        public ushort Value
-        {
-            get => value;
-            set
-            {
-                if (this.value == value) return;
-                this.value = value;
-                owner.TellOutput(this, value.ToString());
-            }
-        }
+    public class AnalogOutput : ValueOutput
+    {
+        public AnalogOutput(uint number, SplusObject owner) : base(owner) { }
     }
 
     public class StringOutput
