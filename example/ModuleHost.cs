@@ -3,6 +3,7 @@
 // Serial mode, joins TX$ and RX$ to a serial line (a TCP port standing in for RS-232).
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
@@ -18,6 +19,7 @@ public sealed class ModuleHost : IDisposable
     static readonly Encoding Line = Encoding.Latin1;
 
     readonly UserModuleClass_TELSALIN module;
+    readonly Dictionary<object, string> outputNames;
     readonly Action<string> print;
     readonly string serialLine;
     TcpClient line;
@@ -37,6 +39,9 @@ public sealed class ModuleHost : IDisposable
         Signal<StringParameter>("IP").Value = ip;
         Signal<StringParameter>("USER").Value = user;
         Signal<StringParameter>("PASS").Value = pass;
+        outputNames = typeof(UserModuleClass_TELSALIN).GetFields(Fields)
+            .Where(f => f.GetValue(module) is ValueOutput or StringOutput)
+            .ToDictionary(f => f.GetValue(module), f => f.Name.Replace("__DOLLAR__", "$"));
         module.OutputChanged += OnOutput;
     }
 
@@ -82,8 +87,7 @@ public sealed class ModuleHost : IDisposable
 
     void OnOutput(object signal, string value)
     {
-        string name = typeof(UserModuleClass_TELSALIN).GetFields(Fields)
-            .First(f => f.GetValue(module) == signal).Name.Replace("__DOLLAR__", "$");
+        string name = outputNames[signal];
         Outputs[name] = value;
         print(name + " = " + value.Replace("\r", "\\r").Replace("\n", "\\n"));
         if (name == "TX$" && line != null)
@@ -96,11 +100,12 @@ public sealed class ModuleHost : IDisposable
     void ReadLine()
     {
         var buffer = new byte[4096];
+        BufferInput rx = Signal<BufferInput>("RX$");
         try
         {
             int n;
             while ((n = line.GetStream().Read(buffer, 0, buffer.Length)) > 0)
-                Signal<BufferInput>("RX$").Append(Line.GetString(buffer, 0, n));
+                rx.Append(Line.GetString(buffer, 0, n));
         }
         catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException) { }
     }
