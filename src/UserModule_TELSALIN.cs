@@ -1336,9 +1336,16 @@ private ushort CAM230JSONPARSE (  SplusExecutionContext __context__, CrestronStr
             // which is the "4".
             START = (short) ( Functions.Find( INFOTOKEN[ I ] , CAM230JSON )+ Functions.Length( INFOTOKEN[ I ] )  + 2 ) ; 
             __context__.SourceCodeLine = 711;
-            // The value ends at the next comma. This loop has no "}" fallback, so for a value that
-            // is last in its object the end goes to the next comma further along the body.
+            // The value ends at the next comma, or at the "}" that closes its object when that
+            // comes first or no comma follows.
             END = (short) ( (Functions.Find( "," , CAM230JSON , START ) - START) ) ; 
+            __context__.SourceCodeLine = 712;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( Functions.BoolToInt( END < 0 ) ) || Functions.TestForTrue( Functions.BoolToInt( (Functions.Find( "}" , CAM230JSON , START ) - START) < END ) ) ) ) ) ) 
+                {
+                __context__.SourceCodeLine = 712;
+                END = (short) ( (Functions.Find( "}" , CAM230JSON , START ) - START) ) ; 
+                }
+            
             __context__.SourceCodeLine = 713;
             DATA  .UpdateValue ( Functions.Mid ( CAM230JSON ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
             __context__.SourceCodeLine = 714;
