@@ -13,7 +13,6 @@ public class ModuleTests
         Rig.Until(() => host.Outputs["TX$"] == "IP\r\n", "IP sent after ACK");
     }
 
-    // J1
     [Theory]
     [InlineData("IP")]
     [InlineData("Serial")]
@@ -45,7 +44,6 @@ public class ModuleTests
         Assert.Equal("127.0.0.1", rig.Out("DEVICE_IP"));
     }
 
-    // J2
     [Theory]
     [InlineData("IP")]
     [InlineData("Serial")]
@@ -60,7 +58,6 @@ public class ModuleTests
         Rig.Until(() => { rig.Drive("POLL 1", "POLL 0"); return rig.Out("TEMP_C") == "51"; }, "TEMP_C from a later poll");
     }
 
-    // J3, J4, J5 (mode set), J6, J7
     [Theory]
     [InlineData("IP", "VIDEO_INPUT_SELECT[2] 1", "VIDEO_INPUT_SOURCE_FB", "2")]
     [InlineData("Serial", "VIDEO_INPUT_SELECT[2] 1", "VIDEO_INPUT_SOURCE_FB", "2")]
@@ -79,7 +76,6 @@ public class ModuleTests
         Rig.Until(() => rig.Out(feedback) == expected, feedback + " = " + expected);
     }
 
-    // J8, J9
     [Theory]
     [InlineData("IP")]
     [InlineData("Serial")]
@@ -101,7 +97,6 @@ public class ModuleTests
         }
     }
 
-    // J10 (Serial), J11
     [Theory]
     [InlineData("IP")]
     [InlineData("Serial")]
@@ -119,7 +114,6 @@ public class ModuleTests
         }
     }
 
-    // J10 (IP), J13 and J15 while the reboot wait holds the sender
     [Fact]
     public void AfterRebootQueuedCommandsGoOutInOrderWithStatusAndAQueuedTokenIsPosted()
     {
@@ -138,7 +132,6 @@ public class ModuleTests
         Assert.Equal("3", rig.Out("VIDEO_INPUT_SOURCE_FB"));
     }
 
-    // J12
     [Fact]
     public void GetApiTokenFetchesATokenThatLaterRequestsCarry()
     {
@@ -150,7 +143,6 @@ public class ModuleTests
         Assert.Equal(new[] { "GET getAccessToken 200", "GET setVideoInput?input=2 200", "GET status 200" }, rig.LogFrom(n));
     }
 
-    // J13, and a 401 on an old token
     [Fact]
     public void NewApiTokenMakesTheOldOneFailAndTheModuleFetchesTheNewOne()
     {
@@ -165,7 +157,6 @@ public class ModuleTests
         Assert.Equal("2.1.4", rig.Out("FIRMV"));
     }
 
-    // J14
     [Fact]
     public void DebugTracesWhatIsSentOnlyWhileOn()
     {
@@ -176,7 +167,6 @@ public class ModuleTests
         Assert.DoesNotContain("Command sent : setVideoInput?input=3", rig.Traces);
     }
 
-    // J15
     [Fact]
     public void CommandsRaisedWhileAReplyIsPendingGoOutInOrder()
     {
@@ -189,7 +179,6 @@ public class ModuleTests
         Rig.Until(() => rig.Out("VIDEO_INPUT_SOURCE_FB") == "4", "feedback after the queue");
     }
 
-    // J16
     [Fact]
     public void NoReplyFromTheDeviceDropsTheLinkAndFreesTheSender()
     {
@@ -212,7 +201,6 @@ public class ModuleTests
         Assert.Equal("SETVIDEOINPUT 2\r\n", rig.Out("TX$"));
     }
 
-    // J17, and J5's lock
     [Fact]
     public void WrongPasswordDropsTheQueueAndLeavesTheFeedbackEmpty()
     {
