@@ -1717,11 +1717,11 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
                     // that later entries fill their own ones.
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( VIDEO1INFO [ 1 ] != "" ) )) ) 
                         { 
-                        int A = 0;
+                        int __SPLS_TMPVAR__SWTCH_1__ = 0;
                         
                         __context__.SourceCodeLine = 876;
-                        A = (int) ( STRINGCOMPARE( __context__ , VIDEO1INFO [ 2 ]) ) ; 
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( A == 1 ) )) ) 
+                        __SPLS_TMPVAR__SWTCH_1__ = (int) ( STRINGCOMPARE( __context__ , VIDEO1INFO [ 2 ]) ) ; 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 1 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 879;
                             INPUT1_RES  .UpdateValue ( VIDEO1INFO [ 7 ]  ) ; 
@@ -1731,7 +1731,7 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
                             INPUT3_RES  .UpdateValue ( ""  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( A == 2 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 2 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 884;
                             INPUT2_RES  .UpdateValue ( VIDEO1INFO [ 7 ]  ) ; 
@@ -1741,7 +1741,7 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
                             INPUT3_RES  .UpdateValue ( ""  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( A == 3 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 3 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 889;
                             INPUT3_RES  .UpdateValue ( VIDEO1INFO [ 7 ]  ) ; 
@@ -1751,7 +1751,7 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
                             INPUT2_RES  .UpdateValue ( ""  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( A == 4 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 4 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 894;
                             INPUT4_RES  .UpdateValue ( VIDEO1INFO [ 7 ]  ) ; 
@@ -1768,29 +1768,29 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
                     __context__.SourceCodeLine = 901;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( VIDEO2INFO [ 1 ] != "" ) )) ) 
                         { 
-                        int B = 0;
+                        int __SPLS_TMPVAR__SWTCH_2__ = 0;
                         
                         __context__.SourceCodeLine = 902;
-                        B = (int) ( STRINGCOMPARE( __context__ , VIDEO2INFO [ 2 ]) ) ; 
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( B == 1 ) )) ) 
+                        __SPLS_TMPVAR__SWTCH_2__ = (int) ( STRINGCOMPARE( __context__ , VIDEO2INFO [ 2 ]) ) ; 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_2__ == 1 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 905;
                             INPUT1_RES  .UpdateValue ( VIDEO2INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( B == 2 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_2__ == 2 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 907;
                             INPUT2_RES  .UpdateValue ( VIDEO2INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( B == 3 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_2__ == 3 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 909;
                             INPUT3_RES  .UpdateValue ( VIDEO2INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( B == 4 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_2__ == 4 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 911;
                             INPUT4_RES  .UpdateValue ( VIDEO2INFO [ 7 ]  ) ; 
@@ -1801,29 +1801,29 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
                     __context__.SourceCodeLine = 914;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( VIDEO3INFO [ 1 ] != "" ) )) ) 
                         { 
-                        int C = 0;
+                        int __SPLS_TMPVAR__SWTCH_3__ = 0;
                         
                         __context__.SourceCodeLine = 915;
-                        C = (int) ( STRINGCOMPARE( __context__ , VIDEO3INFO [ 2 ]) ) ; 
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( C == 1 ) )) ) 
+                        __SPLS_TMPVAR__SWTCH_3__ = (int) ( STRINGCOMPARE( __context__ , VIDEO3INFO [ 2 ]) ) ; 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_3__ == 1 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 918;
                             INPUT1_RES  .UpdateValue ( VIDEO3INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( C == 2 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_3__ == 2 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 920;
                             INPUT2_RES  .UpdateValue ( VIDEO3INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( C == 3 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_3__ == 3 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 922;
                             INPUT3_RES  .UpdateValue ( VIDEO3INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( C == 4 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_3__ == 4 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 924;
                             INPUT4_RES  .UpdateValue ( VIDEO3INFO [ 7 ]  ) ; 
@@ -1834,29 +1834,29 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE,
                     __context__.SourceCodeLine = 927;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( VIDEO4INFO [ 1 ] != "" ) )) ) 
                         { 
-                        int D = 0;
+                        int __SPLS_TMPVAR__SWTCH_4__ = 0;
                         
                         __context__.SourceCodeLine = 928;
-                        D = (int) ( STRINGCOMPARE( __context__ , VIDEO4INFO [ 2 ]) ) ; 
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( D == 1 ) )) ) 
+                        __SPLS_TMPVAR__SWTCH_4__ = (int) ( STRINGCOMPARE( __context__ , VIDEO4INFO [ 2 ]) ) ; 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_4__ == 1 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 931;
                             INPUT1_RES  .UpdateValue ( VIDEO4INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( D == 2 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_4__ == 2 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 933;
                             INPUT2_RES  .UpdateValue ( VIDEO4INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( D == 3 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_4__ == 3 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 935;
                             INPUT3_RES  .UpdateValue ( VIDEO4INFO [ 7 ]  ) ; 
                             } 
                         
-                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( D == 4 ) )) ) 
+                        else if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_4__ == 4 ) )) ) 
                             { 
                             __context__.SourceCodeLine = 937;
                             INPUT4_RES  .UpdateValue ( VIDEO4INFO [ 7 ]  ) ; 
