@@ -16,7 +16,7 @@ using UserModule_TELSALIN;
 public sealed class ModuleHost : IDisposable
 {
     const BindingFlags Fields = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-    static readonly Encoding Line = Encoding.Latin1;
+    static readonly Encoding LineEncoding = Encoding.Latin1;
 
     readonly UserModuleClass_TELSALIN module;
     readonly Dictionary<object, string> outputNames;
@@ -52,7 +52,7 @@ public sealed class ModuleHost : IDisposable
         {
             string[] hostPort = serialLine.Split(':');
             line = new TcpClient(hostPort[0], int.Parse(hostPort[1]));
-            new Thread(ReadLine) { IsBackground = true }.Start();
+            new Thread(ReadSerialLine) { IsBackground = true }.Start();
         }
         module.FunctionMain(null);
     }
@@ -92,12 +92,12 @@ public sealed class ModuleHost : IDisposable
         print(name + " = " + value.Replace("\r", "\\r").Replace("\n", "\\n"));
         if (name == "TX$" && line != null)
         {
-            byte[] bytes = Line.GetBytes(value);
+            byte[] bytes = LineEncoding.GetBytes(value);
             line.GetStream().Write(bytes, 0, bytes.Length);
         }
     }
 
-    void ReadLine()
+    void ReadSerialLine()
     {
         var buffer = new byte[4096];
         BufferInput rx = Signal<BufferInput>("RX$");
@@ -105,7 +105,7 @@ public sealed class ModuleHost : IDisposable
         {
             int n;
             while ((n = line.GetStream().Read(buffer, 0, buffer.Length)) > 0)
-                rx.Append(Line.GetString(buffer, 0, n));
+                rx.Append(LineEncoding.GetString(buffer, 0, n));
         }
         catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException) { }
     }
