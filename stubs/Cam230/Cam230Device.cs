@@ -109,10 +109,10 @@ public sealed class Cam230Device
         switch (command.ToLowerInvariant())
         {
             case "setvideoinput":
-                if (!In(1, 4)) return Result.Bad;
+                if (!In(1, Ports.Length - 1)) return Result.Bad;
                 if (VideoMode == LockingVideoMode) return Result.Locked;
                 VideoInput = value; return Result.Ack;
-            case "setaudioinput": if (!In(0, 2)) return Result.Bad; AudioInput = value; return Result.Ack;
+            case "setaudioinput": if (!In(0, AudioNames.Length - 1)) return Result.Bad; AudioInput = value; return Result.Ack;
             case "setvideoinputmode": if (!In(0, VideoModes.Length - 1)) return Result.Bad; VideoMode = value; return Result.Ack;
             case "setaudioinputmode": if (!In(0, AudioModes.Length - 1)) return Result.Bad; AudioMode = value; return Result.Ack;
             case "sethdmi": if (!In(0, HdmiModes.Length - 1)) return Result.Bad; HdmiMode = value; return Result.Ack;
@@ -196,7 +196,7 @@ public sealed class Cam230Device
         videoInputSwitchMode = VideoModes[VideoMode],
         audioInputSwitchMode = AudioModes[AudioMode],
         networkEth0 = new { mode = "static", mac = Mac, ip = Ip, netmask = "255.0.0.0", gateway = Ip },
-        videoInputs = Enumerable.Range(1, 4).Select(i => new
+        videoInputs = Enumerable.Range(1, Ports.Length - 1).Select(i => new
         {
             name = "Camera " + i,
             port = Ports[i],
@@ -206,7 +206,7 @@ public sealed class Cam230Device
             isSelected = VideoInput == i,
             selectedFormat = Formats[i],
         }),
-        audioInputs = Enumerable.Range(0, 3).Select(i => new { name = AudioNames[i], index = i, isSelected = AudioInput == i }),
+        audioInputs = Enumerable.Range(0, AudioNames.Length).Select(i => new { name = AudioNames[i], index = i, isSelected = AudioInput == i }),
     });
 
     // ---- RS-232 on a TCP port ----
